@@ -132,9 +132,7 @@ namespace CommonLib
                 UCF.WriteLine();
 
                 UCF.WriteLine("ws,inst (w_s_installation)");
-                // This line writes SubmergedWeightDesign, the same input as the entry above, so ws
-                // and ws,inst always hold the same value in the file.
-                UCF.WriteLine(FortranMappers.DoubleToStringFortranCompatible(inputs.SubmergedWeightDesign));
+                UCF.WriteLine(FortranMappers.DoubleToStringFortranCompatible(inputs.SubmergedWeightInstallation));
                 UCF.WriteLine();
 
                 UCF.WriteLine("ws,waterfilled (w_s_waterfilled)");
@@ -259,9 +257,7 @@ namespace CommonLib
                 UCF.WriteLine();
 
                 UCF.WriteLine("su_sigmav_NC (su_sigmav_NC)");
-                // The label says su_sigmav_NC while the value comes from OverConsolidationRatio;
-                // match the label by its position in the file, not by the property name.
-                UCF.WriteLine(FortranMappers.DoubleToStringFortranCompatible(inputs.OverConsolidationRatio));
+                UCF.WriteLine(FortranMappers.DoubleToStringFortranCompatible(inputs.ShearToNormalStressRatio));
                 UCF.WriteLine();
 
                 UCF.WriteLine("alpha_brk (alpha_brk)");

@@ -9,6 +9,59 @@ namespace CommonLib.FortranInterface
     public static class FortranBuilders
     {
         /// <summary>
+        /// Builds the whole parameter bundle of one engine call from a case's inputs. The option
+        /// mappers throw on a null or unknown option, so a bad case stops here.
+        /// </summary>
+        public static InputDataFortranCall BuildInputDataFortranCall(InputData excelInput)
+        {
+            double stormDuration = excelInput.StormDuration.GetValueOrDefault();
+            double deltaT = excelInput.DeltaT.GetValueOrDefault();
+            double deltaTPlot = excelInput.DeltaTPlot.GetValueOrDefault();
+
+            // The seed arrays have the fixed sizes the engine reads; the given seeds fill them
+            // from the start and the remaining entries stay 0.
+            int[] seedArrayPhase = new int[6];
+            excelInput.SeedPhase.CopyTo(seedArrayPhase);
+            int[] seedArrayDir = new int[36];
+            excelInput.SeedDirection.CopyTo(seedArrayDir);
+
+            var call = new InputDataFortranCall
+            {
+                InpCrossSection = InpCrossSection(excelInput),
+                InpHydroReal = InpHydroReal(excelInput),
+                InpHydroInt = InpHydroInt(excelInput),
+                SeedArrayPhase = seedArrayPhase,
+                SeedArrayDir = seedArrayDir,
+                InpSoilReal = InpSoilReal(excelInput),
+                InpSoilInt = InpSoilInt(excelInput),
+                InpTimeReal = InpTimeReal(excelInput),
+                InpTimeInt = InpTimeInt(),
+                InpDynReal = InpDynReal(excelInput),
+                InpDynInt = InpDynInt(excelInput),
+                ResultsPath = excelInput.ResultsPath,
+                CaseName = excelInput.CaseName,
+            };
+
+            call.NrOfTimeSteps = GetNt(stormDuration, deltaT);
+            call.NrOfTimeStepsSignal = GetNt(stormDuration, excelInput.DeltaTSignal.GetValueOrDefault());
+            call.NrOfTimeStepsRes = GetNt(stormDuration, excelInput.DeltaTResults.GetValueOrDefault());
+            call.NrOfTimeStepsPlot = GetNt(stormDuration, deltaTPlot);
+            call.AddedPlotRows = GetPlotRowsAdded(stormDuration, deltaTPlot);
+            call.DeltaTPlot = deltaTPlot;
+            // Rounded, because a ratio such as 0.3 / 0.05 is 5.999... in doubles.
+            call.StepLength = (int)Math.Round(deltaTPlot / deltaT);
+            call.ResultsToFile = FortranMappers.MapWriteResultsOptionFortran(excelInput.WriteResultsToFile);
+            call.ReadWaveVelFromFile = FortranMappers.ReadWaveVelocityFromFile(excelInput.WaveTimeSeries);
+            call.ExplicitAcceleration = FortranMappers.ExplicitAcceleration(excelInput.WaveTimeSeries,
+                excelInput.HydroDynamicLoad);
+            call.CallerCode = FortranMappers.MapSetupOptionFortran(excelInput.Setup);
+            call.BGeneratePlots = excelInput.GeneratePlots.GetValueOrDefault();
+            call.PondusAlignment = excelInput.AlignWithPondus.GetValueOrDefault();
+            call.ReducedPenetrationBuildUp = excelInput.ReducedPenetrationBuildUp.GetValueOrDefault();
+            return call;
+        }
+
+        /// <summary>
         /// Builds the 12-value cross-section array; a null input becomes 0.0 through
         /// GetValueOrDefault, so a missing value reaches the engine as zero rather than failing
         /// here.

@@ -178,9 +178,9 @@ namespace CommonLib.FortranInterface
                 return false;
             }
 
-            // Otherwise explicit acceleration is on unless the wave velocity is read from file,
+            // Otherwise explicit acceleration is on only when the wave velocity is read from file,
             // where the flag is 1.
-            return !(ReadWaveVelocityFromFile(waveTimeSeriesOption) == 1);
+            return ReadWaveVelocityFromFile(waveTimeSeriesOption) == 1;
         }
 
         /// Regular Wave Generation:

@@ -1,0 +1,12 @@
+namespace CommonLib.Enums
+{
+    /// <summary>
+    /// The pipe surface roughness.
+    /// </summary>
+    public enum PipeRoughnessOption
+    {
+        Smooth,
+        Rough,
+        VeryRough
+    }
+}
