@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using CommonLib.Enums;
 
@@ -211,9 +212,9 @@ namespace CommonLib.FortranInterface
             if (hLoadOption == HydroDynamicLoadOption.ForceTimeSeriesFromFile ||
                 hLoadOption == HydroDynamicLoadOption.HorizontalSineForce)
             {
-                // Force-from-file and sine-force models always report irregular waves (2),
-                // whatever the user picked.
-                waveOption = WaveTimeSeriesOption.IrregularWaves;
+                // Force-from-file and sine-force models always report regular waves (1),
+                // whatever the user picked, to obtain the correct wave velocity.
+                waveOption = WaveTimeSeriesOption.RegularWaves;
             }
 
             switch (waveOption)
@@ -521,12 +522,12 @@ namespace CommonLib.FortranInterface
         }
 
         /// <summary>
-        /// Fixed 15 decimals, using the current culture, so the decimal separator can be a comma; a
+        /// Fixed 15 decimals, using the invariant culture, so the decimal separator is always a point; a
         /// null value is written as the text "null".
         /// </summary>
         public static string DoubleToStringFortranCompatible(double? value)
         {
-            return value != null ? ((double)value).ToString("0.000000000000000") : "null";
+            return value != null ? ((double)value).ToString("0.000000000000000", CultureInfo.InvariantCulture) : "null";
         }
 
         /// <summary>

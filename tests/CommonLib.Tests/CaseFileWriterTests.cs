@@ -28,7 +28,8 @@ namespace CommonLib.Tests
         [Fact]
         public void Write_ResearchCase_WritesEachEntryUnderItsLabel()
         {
-            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            // A comma-decimal culture: the file still holds invariant numbers.
+            CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("nb-NO");
             string[] lines = WriteAndRead(TestCases.FullClayCase());
 
             Assert.Equal("2.3.0", lines[3]);

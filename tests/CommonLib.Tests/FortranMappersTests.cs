@@ -89,7 +89,7 @@ namespace CommonLib.Tests
                 HydroDynamicLoadOption.WakeII));
             Assert.Equal(1, FortranMappers.GenerateRegularWave(WaveTimeSeriesOption.NotApplicable,
                 HydroDynamicLoadOption.WakeI));
-            Assert.Equal(2, FortranMappers.GenerateRegularWave(WaveTimeSeriesOption.RegularWaves,
+            Assert.Equal(1, FortranMappers.GenerateRegularWave(WaveTimeSeriesOption.IrregularWaves,
                 HydroDynamicLoadOption.ForceTimeSeriesFromFile));
             Assert.Throws<ArgumentNullException>(() =>
                 FortranMappers.GenerateRegularWave(null, HydroDynamicLoadOption.ForceTimeSeriesFromFile));
