@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.IO;
 using CommonLib.Enums;
 using CommonLib.FortranInterface;
@@ -87,8 +86,8 @@ namespace CommonLib
                 // Each "GUI only" checkbox entry is followed by a "value" entry written from the
                 // same input, so the two lines of a pair always hold the same setting in two
                 // forms.
-                UCF.WriteLine(LegacyParsers.MapBoolToVbaCheckBox(inputs.IncludeLayFactor)
-                    .ToString(CultureInfo.InvariantCulture));
+                UCF.WriteLine(FortranMappers.IntToStringFortranCompatible(
+                    LegacyParsers.MapBoolToVbaCheckBox(inputs.IncludeLayFactor)));
                 UCF.WriteLine();
 
                 UCF.WriteLine("Include calculated lay factor - value (CalculatedLayFactor_int)");
@@ -106,8 +105,8 @@ namespace CommonLib
                 UCF.WriteLine();
 
                 UCF.WriteLine("Initial penetration water-filled pipe - checkbox (GUI only)");
-                UCF.WriteLine(LegacyParsers.MapBoolToVbaCheckBox(inputs.ApplyInitialPenetrationWaterFilled)
-                    .ToString(CultureInfo.InvariantCulture));
+                UCF.WriteLine(FortranMappers.IntToStringFortranCompatible(
+                    LegacyParsers.MapBoolToVbaCheckBox(inputs.ApplyInitialPenetrationWaterFilled)));
                 UCF.WriteLine();
 
                 UCF.WriteLine("Initial penetration water-filled pipe - value (waterFilled_int)");
@@ -115,8 +114,8 @@ namespace CommonLib
                 UCF.WriteLine();
 
                 UCF.WriteLine("User defined hydrodynamic diameter - checkbox (GUI only)");
-                UCF.WriteLine(LegacyParsers.MapBoolToVbaCheckBox(inputs.ApplyUserDefinedHydroDynamicDiameter)
-                    .ToString(CultureInfo.InvariantCulture));
+                UCF.WriteLine(FortranMappers.IntToStringFortranCompatible(
+                    LegacyParsers.MapBoolToVbaCheckBox(inputs.ApplyUserDefinedHydroDynamicDiameter)));
                 UCF.WriteLine();
 
                 UCF.WriteLine("User defined hydrodynamic diameter - value (HydrodynamicDiameter_int)");
@@ -184,8 +183,8 @@ namespace CommonLib
                 UCF.WriteLine("Soil variables");
                 UCF.WriteLine("------------------------------");
                 UCF.WriteLine("Consider remoulded soil - checkbox (GUI only)");
-                UCF.WriteLine(LegacyParsers.MapBoolToVbaCheckBox(inputs.ConsiderRemouldedSoil)
-                    .ToString(CultureInfo.InvariantCulture));
+                UCF.WriteLine(FortranMappers.IntToStringFortranCompatible(
+                    LegacyParsers.MapBoolToVbaCheckBox(inputs.ConsiderRemouldedSoil)));
                 UCF.WriteLine();
 
                 UCF.WriteLine("Consider remoulded soil - value (remoulded_int)");
@@ -193,8 +192,8 @@ namespace CommonLib
                 UCF.WriteLine();
 
                 UCF.WriteLine("Account for clay suction - checkbox (GUI only)");
-                UCF.WriteLine(LegacyParsers.MapBoolToVbaCheckBox(inputs.AccountForClaySuction)
-                    .ToString(CultureInfo.InvariantCulture));
+                UCF.WriteLine(FortranMappers.IntToStringFortranCompatible(
+                    LegacyParsers.MapBoolToVbaCheckBox(inputs.AccountForClaySuction)));
                 UCF.WriteLine();
 
                 UCF.WriteLine("Account for clay suction - value (suction_int)");
@@ -202,8 +201,8 @@ namespace CommonLib
                 UCF.WriteLine();
 
                 UCF.WriteLine("User-defined initial penetration - checkbox (GUI only)");
-                UCF.WriteLine(LegacyParsers.MapBoolToVbaCheckBox(inputs.ApplyUserDefinedInitialPenetration)
-                    .ToString(CultureInfo.InvariantCulture));
+                UCF.WriteLine(FortranMappers.IntToStringFortranCompatible(
+                    LegacyParsers.MapBoolToVbaCheckBox(inputs.ApplyUserDefinedInitialPenetration)));
                 UCF.WriteLine();
 
                 UCF.WriteLine("User-defined initial penetration - value (UserDefinedInitialPenetration_int)");
@@ -211,8 +210,8 @@ namespace CommonLib
                 UCF.WriteLine();
 
                 UCF.WriteLine("Consider shielding from trench  - checkbox (GUI only)");
-                UCF.WriteLine(LegacyParsers.MapBoolToVbaCheckBox(inputs.ApplyTrenchShielding)
-                    .ToString(CultureInfo.InvariantCulture));
+                UCF.WriteLine(FortranMappers.IntToStringFortranCompatible(
+                    LegacyParsers.MapBoolToVbaCheckBox(inputs.ApplyTrenchShielding)));
                 UCF.WriteLine();
 
                 UCF.WriteLine("Consider shielding from trench  - value (IncludeTrench_int)");
@@ -327,8 +326,8 @@ namespace CommonLib
                 UCF.WriteLine();
 
                 UCF.WriteLine("Smooth wake velocity - checkbox (GUI only)");
-                UCF.WriteLine(LegacyParsers.MapBoolToVbaCheckBox(inputs.ApplySmoothWake)
-                    .ToString(CultureInfo.InvariantCulture));
+                UCF.WriteLine(FortranMappers.IntToStringFortranCompatible(
+                    LegacyParsers.MapBoolToVbaCheckBox(inputs.ApplySmoothWake)));
                 UCF.WriteLine();
 
                 UCF.WriteLine("Smooth wake velocity - value (SmoothWakeVelocity)");
@@ -336,8 +335,8 @@ namespace CommonLib
                 UCF.WriteLine();
 
                 UCF.WriteLine("Include lift reduction factor - checkbox (GUI only)");
-                UCF.WriteLine(LegacyParsers.MapBoolToVbaCheckBox(inputs.IncludeLiftReduction)
-                    .ToString(CultureInfo.InvariantCulture));
+                UCF.WriteLine(FortranMappers.IntToStringFortranCompatible(
+                    LegacyParsers.MapBoolToVbaCheckBox(inputs.IncludeLiftReduction)));
                 UCF.WriteLine();
 
                 UCF.WriteLine("Include lift reduction factor - value (IncludeLiftReduction_int)");
@@ -457,8 +456,8 @@ namespace CommonLib
                 UCF.WriteLine("Timeseries variables");
                 UCF.WriteLine("------------------------------");
                 UCF.WriteLine("Include ramp-up period - checkbox (GUI only)");
-                UCF.WriteLine(LegacyParsers.MapBoolToVbaCheckBox(inputs.IncludeRampUp)
-                    .ToString(CultureInfo.InvariantCulture));
+                UCF.WriteLine(FortranMappers.IntToStringFortranCompatible(
+                    LegacyParsers.MapBoolToVbaCheckBox(inputs.IncludeRampUp)));
                 UCF.WriteLine();
 
                 UCF.WriteLine("Include ramp-up period - value (RampUp_int)");

@@ -531,11 +531,12 @@ namespace CommonLib.FortranInterface
         }
 
         /// <summary>
-        /// A null value gives an empty string, unlike the double formatter, which writes "null".
+        /// Uses the invariant culture, so a negative value keeps a plain minus sign; a null value
+        /// gives an empty string, unlike the double formatter, which writes "null".
         /// </summary>
         public static string IntToStringFortranCompatible(int? value)
         {
-            return value.ToString();
+            return value?.ToString(CultureInfo.InvariantCulture) ?? "";
         }
     }
 }
