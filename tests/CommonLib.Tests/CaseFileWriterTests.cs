@@ -29,8 +29,17 @@ namespace CommonLib.Tests
         public void Write_ResearchCase_WritesEachEntryUnderItsLabel()
         {
             // A comma-decimal culture: the file still holds invariant numbers.
+            CultureInfo culture = CultureInfo.CurrentCulture;
             CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("nb-NO");
-            string[] lines = WriteAndRead(TestCases.FullClayCase());
+            string[] lines;
+            try
+            {
+                lines = WriteAndRead(TestCases.FullClayCase());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
 
             Assert.Equal("2.3.0", lines[3]);
             Assert.Equal("2", ValueOf(lines, "PILSS Set-up (GUI only)"));
