@@ -22,8 +22,7 @@ namespace CommonLib
             if (value == null)
                 return null;
 
-            // The cast is safe here because the null case has already returned.
-            switch ((HydroDynamicLoadOption)value)
+            switch (value)
             {
                 case HydroDynamicLoadOption.ForceTimeSeriesFromFile:
                     return "0) Force time series from file";
@@ -48,7 +47,7 @@ namespace CommonLib
             if (value == null)
                 return null;
 
-            switch ((WaveTimeSeriesOption)value)
+            switch (value)
             {
                 case WaveTimeSeriesOption.IrregularWaves:
                     return "Irregular waves";
@@ -74,7 +73,7 @@ namespace CommonLib
             if (value == null)
                 return null;
 
-            switch ((SoilTypeOption)value)
+            switch (value)
             {
                 case SoilTypeOption.Coulomb:
                     return "1) Coulomb model";
@@ -94,7 +93,7 @@ namespace CommonLib
             if (value == null)
                 return null;
 
-            switch ((SoilModelOption)value)
+            switch (value)
             {
                 case SoilModelOption.VerleyLund:
                     return "1) Verley and Lund (1995)";
@@ -118,7 +117,7 @@ namespace CommonLib
             if (value == null)
                 return null;
 
-            switch ((PlotOption)value)
+            switch (value)
             {
                 case PlotOption.Default:
                     return "Default";
@@ -136,7 +135,7 @@ namespace CommonLib
             if (value == null)
                 return null;
 
-            switch ((LayFactorOption)value)
+            switch (value)
             {
                 case LayFactorOption.Pilss:
                     return "      1) Lay factor calculated by PILSS";
@@ -153,7 +152,7 @@ namespace CommonLib
             if (value == null)
                 return null;
 
-            switch ((WaveSpectrumOption)value)
+            switch (value)
             {
                 case WaveSpectrumOption.Jonswap:
                     return "1) JONSWAP";
@@ -165,7 +164,7 @@ namespace CommonLib
             if (value == null)
                 return null;
 
-            switch ((WaveOrderOption)value)
+            switch (value)
             {
                 case WaveOrderOption.Linear:
                     return "1) Linear Airy";
@@ -180,7 +179,7 @@ namespace CommonLib
             if (value == null)
                 return null;
 
-            switch ((PipeRoughnessOption)value)
+            switch (value)
             {
                 case PipeRoughnessOption.Smooth:
                     return "Smooth";
