@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.Serialization.Json;
 using Newtonsoft.Json;
 
 namespace CommonLib

@@ -137,8 +137,7 @@ namespace CommonLib
             // because infinity % 1 is NaN and never 0.
             if (rest == 0)
             {
-                var Ns = (int)(stormDuration / deltaT) + 1;
-                return Ns;
+                return (int)(stormDuration / deltaT) + 1;
             }
 
             // Guards against a zero or missing step, so a count is not built from infinity or

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.IO;
@@ -511,14 +510,12 @@ namespace CommonLib.FortranInterface
         /// </summary>
         public static string MapBoolToYesNo(bool? value)
         {
-            string result = value switch
+            return value switch
             {
                 null => null,
                 true => "Yes",
                 false => "No"
             };
-
-            return result;
         }
 
         /// <summary>
